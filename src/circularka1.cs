@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class circularka1 : MonoBehaviour
+{
+    #region UpdateBonus
+
+    void Update()
+    {
+        // Spins 220 degrees per second about local x.
+        transform.Rotate(220 * Time.deltaTime, 0f, 0f);
+    }
+    #endregion
+}
