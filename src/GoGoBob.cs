@@ -914,7 +914,7 @@ if (dvaprijka < 2) {
 	
 	
 	/// <summary>
-	/// A plusHP of -1 loses a life, 1 is meant to add one, and 0 only refreshes the view. While the
+	/// A plusHP of -1 loses a life, 1 adds one, and 0 only refreshes the view. While the
 	/// count stays at 3 or less, every loss destroys the hero. It then either restarts the level or
 	/// shows the lose menu.
 	/// </summary>
@@ -923,8 +923,7 @@ if (dvaprijka < 2) {
 
 				if (plusHP == 1) {
 			
-			// The result here is the value ostalosHP had before the ++.
-			ostalosHP = Mathf.Clamp(ostalosHP++, 0, 3);
+			ostalosHP = Mathf.Clamp(ostalosHP + 1, 0, 3);
 
 
 				} else if (plusHP == -1) {
