@@ -136,7 +136,7 @@ public static class Sceny
 		g.maska_vpered_reverse = 1 << Stena;
 		g.maska = 1 << Vrag;
 		g.effectPrijka = Obj("luch", bob.transform, typeof(ParticleSystem)).GetComponent<ParticleSystem>();
-		g.zvezdaPos = Obj("zvezdaPos", bob.transform, 0.6f, 0, 0).transform;
+		g.zvezdaPos = Obj("zvezdaPos", bob.transform, 0, 0, 0.6f).transform;
 		g.vzriv = Neaktivnii(Obj("vzriv", bob.transform)).transform;
 		Obj("kost", Obj("kost", Obj("kost", Obj("model", bob.transform).transform).transform).transform);
 		g.vzriv2 = Neaktivnii(Obj("vzriv2", bob.transform)).transform;

@@ -115,7 +115,8 @@ namespace UnityEngine
 			}
 		}
 
-		// Boxes that start or stop overlapping: trigger messages where one is a trigger, a collision where both are solid.
+		// Boxes that start or stop overlapping: trigger messages where one is a trigger, a collision where both are solid;
+		// the boxes of one rigidbody are one body.
 		static void Kasania()
 		{
 			List<BoxCollider> k = Korobki();
@@ -125,6 +126,7 @@ namespace UnityEngine
 				for (int j = i + 1; j < k.Count; j++)
 				{
 					BoxCollider a = k[i], b = k[j];
+					if (a.Telo != null && a.Telo == b.Telo) continue;
 					if (!(a.Min.x < b.Max.x && b.Min.x < a.Max.x && a.Min.y < b.Max.y && b.Min.y < a.Max.y && a.Min.z < b.Max.z && b.Min.z < a.Max.z)) continue;
 					var para = a.nomer < b.nomer ? (a, b) : (b, a);
 					seichas.Add(para);
