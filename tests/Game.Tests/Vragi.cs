@@ -71,6 +71,8 @@ public static class Vragi
 		GameObject m = Koren("medusa", "medusa", x, y, typeof(Rigidbody));
 		Transform kupol = Trigger("kupol", Pomosh.Cep(Sceny.Obj("telo", m.transform, typeof(Animation)).transform, 2), "medusa").transform;
 		Sceny.Obj("shupaltsa", kupol);
+		m.GetComponent<Rigidbody>().isKinematic = true;
+		m.GetComponent<Rigidbody>().useGravity = false;
 		medusa k = m.AddComponent<medusa>();
 		k.napravl = napravl;
 		k.maskaa = 1 << Sceny.Stena;
@@ -82,7 +84,8 @@ public static class Vragi
 	{
 		GameObject g = Koren("gusenica", "gusenica", x, y, typeof(Rigidbody), typeof(Animator));
 		g.GetComponent<Animator>().enabled = false;
-		Pomosh.Cep(Trigger("golova", Pomosh.Cep(g.transform, 2), "gusenica").transform, 2, "rot");
+		g.GetComponent<Rigidbody>().isKinematic = true;
+		Pomosh.Cep(Trigger("golova", Pomosh.Cep(g.transform, 2), "gusenica").transform, 2, "rot").localPosition = new Vector3(-0.6f, 0, 0);
 		gusenica_scr k = g.AddComponent<gusenica_scr>();
 		k.ojidanie = 1;
 		GameObject plevok = Dvijok.Prefab(Sceny.Obj("plevok", null, typeof(Rigidbody), typeof(guseneca_plevok)));
