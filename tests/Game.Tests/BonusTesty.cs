@@ -27,7 +27,7 @@ public class BonusTesty
 
 	// Scene 23: "iScripts" with bonusLVLosn, Menuha1 and rotation over the board; three bonus levels, the first
 	// with a green and a blue spawner, their finishes and a konec; the seven sound sources and the sound switch.
-	public static void Scena23()
+	static void Scena23()
 	{
 		Sceny.Kamera(0, 10, -10);
 		GameObject i = Sceny.Obj("iScripts", null, typeof(bonusLVLosn), typeof(Menuha1), typeof(rotation));

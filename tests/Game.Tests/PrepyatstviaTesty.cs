@@ -19,7 +19,7 @@ public class PrepyatstviaTesty
 	}
 
 	// A stone tagged "kamen" above the hero's head at x: four pieces, kamenuka off until hit.
-	public static void Kamen(float x)
+	internal static void Kamen(float x)
 	{
 		GameObject k = Blok("kamen", x);
 		Kuski(k.transform, 4, "kusok");
@@ -27,7 +27,7 @@ public class PrepyatstviaTesty
 	}
 
 	// A box tagged "korobka": child 1 holds four pieces and a band, 2 the burger, 3 the other prize.
-	public static void Korobka(float x)
+	internal static void Korobka(float x)
 	{
 		GameObject k = Blok("korobka", x);
 		Sceny.Obj("kryshka", k.transform);
