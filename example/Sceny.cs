@@ -40,7 +40,7 @@ public static class Sceny
 		return k;
 	}
 
-	static GameObject Neaktivnii(GameObject go)
+	public static GameObject Neaktivnii(GameObject go)
 	{
 		go.SetActive(false);
 		return go;

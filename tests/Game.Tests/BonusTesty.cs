@@ -7,17 +7,11 @@ using Xunit;
 /// </summary>
 public class BonusTesty
 {
-	static GameObject Skrit(GameObject go)
-	{
-		go.SetActive(false);
-		return go;
-	}
-
 	// A spawner with its burst, its flying piece and the ball, which waits kinematic at scale 0.
 	static void Spawn<T>(Transform uroven, float x, string shar) where T : Component, new()
 	{
 		GameObject s = Sceny.Obj("spawn" + shar, uroven, x, 5, 0);
-		Skrit(Sceny.Obj("boom", s.transform));
+		Sceny.Neaktivnii(Sceny.Obj("boom", s.transform));
 		Sceny.Obj("polet", s.transform, 1, 0, 0);
 		GameObject sh = Sceny.Obj(shar, s.transform, typeof(Rigidbody), typeof(AudioSource), typeof(MeshRenderer), typeof(Sphera));
 		sh.GetComponent<Rigidbody>().isKinematic = true;
@@ -33,9 +27,9 @@ public class BonusTesty
 		GameObject i = Sceny.Obj("iScripts", null, typeof(bonusLVLosn), typeof(Menuha1), typeof(rotation));
 		Menuha1 m = i.GetComponent<Menuha1>();
 		m.menuInterfeisa = Sceny.Obj("interface");
-		m.menuPausi = Skrit(Sceny.Obj("pausa"));
-		m.menuProigrish = Skrit(Sceny.Obj("proigrish"));
-		m.menuViigrash = Skrit(Sceny.Obj("viigrash"));
+		m.menuPausi = Sceny.Neaktivnii(Sceny.Obj("pausa"));
+		m.menuProigrish = Sceny.Neaktivnii(Sceny.Obj("proigrish"));
+		m.menuViigrash = Sceny.Neaktivnii(Sceny.Obj("viigrash"));
 		rotation r = i.GetComponent<rotation>();
 		r.doska = Sceny.Obj("doska").transform;
 		r.razresheno = true;
@@ -54,7 +48,7 @@ public class BonusTesty
 		Zvuk_On_Off2 z = Sceny.Obj("zvuk").AddComponent<Zvuk_On_Off2>();
 		Transform ikonki = Sceny.Obj("ikonki", z.transform).transform;
 		Sceny.Obj("on", ikonki);
-		Skrit(Sceny.Obj("off", ikonki));
+		Sceny.Neaktivnii(Sceny.Obj("off", ikonki));
 		Transform[] s = new Transform[7];
 		for (int k = 0; k < 7; k++) s[k] = Sceny.Obj("istochnik" + k, null, typeof(AudioSource)).transform;
 		m.shar1 = z.shar1 = s[0];

@@ -7,12 +7,6 @@ using Xunit;
 /// </summary>
 public class LabirintTesty
 {
-	static GameObject Skrit(GameObject go)
-	{
-		go.SetActive(false);
-		return go;
-	}
-
 	// A level prefab: its parts hold a red spawner, off until the countdown, with its ball, and a "fin".
 	static Transform Uroven(int n)
 	{
@@ -20,14 +14,14 @@ public class LabirintTesty
 		Transform chasti = Sceny.Obj("chasti", u.transform).transform;
 		GameObject s = Sceny.Obj("spawn", chasti, 0, 3, 0);
 		s.tag = "spawn";
-		Skrit(Sceny.Obj("boom", s.transform));
+		Sceny.Neaktivnii(Sceny.Obj("boom", s.transform));
 		Sceny.Obj("polet", s.transform, 1, 0, 0);
 		GameObject shar = Sceny.Obj("Sphere_re", s.transform, typeof(Rigidbody), typeof(AudioSource), typeof(MeshRenderer), typeof(Sphera));
 		shar.GetComponent<Sphera>().re_shar = true;
 		shar.GetComponent<Rigidbody>().isKinematic = true;
 		Sceny.Korobka(shar, 1, 1, 1);
 		s.AddComponent<SpawnSphare_red>();
-		Skrit(s);
+		Sceny.Neaktivnii(s);
 		Sceny.Korobka(Sceny.Obj("fin", chasti, 0, 1, 3), 1, 1, 1, true, "finish_red");
 		return u.transform;
 	}
@@ -46,11 +40,11 @@ public class LabirintTesty
 		cs.poscam2 = Sceny.Obj("poscam2", null, 0, 5, -10).transform;
 		cs.poscam3 = Sceny.Obj("poscam3", null, 0, -5, -10).transform;
 		cs.menu1 = ms.menu1 = Sceny.Obj("menu1");
-		cs.menu2 = ms.menu2 = Skrit(Sceny.Obj("menu2"));
-		cs.menu3 = ms.menu3 = Skrit(Sceny.Obj("menu3"));
+		cs.menu2 = ms.menu2 = Sceny.Neaktivnii(Sceny.Obj("menu2"));
+		cs.menu3 = ms.menu3 = Sceny.Neaktivnii(Sceny.Obj("menu3"));
 		Sceny.Obj("pauzaKnopka", ms.menu3.transform);
-		Skrit(Sceny.Obj("pauza", ms.menu3.transform));
-		cs.tex = Skrit(Sceny.Obj("tex", null, typeof(Text))).GetComponent<Text>();
+		Sceny.Neaktivnii(Sceny.Obj("pauza", ms.menu3.transform));
+		cs.tex = Sceny.Neaktivnii(Sceny.Obj("tex", null, typeof(Text))).GetComponent<Text>();
 		cs.sonce = Sceny.Obj("sonce");
 		cs.menuVerh = Sceny.Obj("menuVerh");
 		cs.richag = Sceny.Obj("richag", null, typeof(Animator));
@@ -63,23 +57,23 @@ public class LabirintTesty
 		for (int k = 0; k < 25; k++) su.prefabiUrovney[k] = Uroven(k + 1);
 		su.povozka = Dvijok.Prefab(Sceny.Obj("povozka")).transform;
 		su.chain = Sceny.Obj("chain", null, typeof(MeshRenderer)).transform;
-		ms.menufinish = Skrit(Sceny.Obj("menufinish"));
-		ms.menuFail = Skrit(Sceny.Obj("menuFail"));
+		ms.menufinish = Sceny.Neaktivnii(Sceny.Obj("menufinish"));
+		ms.menuFail = Sceny.Neaktivnii(Sceny.Obj("menuFail"));
 		ms.BtnParent = (RectTransform)Sceny.Obj("knopki", null, typeof(RectTransform)).transform;
 		for (int k = 0; k < 25; k++)
 		{
 			Transform b = Sceny.Obj("knopka" + (k + 1), ms.BtnParent, typeof(Button)).transform;
-			Skrit(Sceny.Obj("vibor", b));
+			Sceny.Neaktivnii(Sceny.Obj("vibor", b));
 			Sceny.Obj("zamok", b).SetActive(k > 0);
 			Sceny.Obj("nomer", b);
-			for (int z = 0; z < 3; z++) Skrit(Sceny.Obj("zvezda" + z, b));
+			for (int z = 0; z < 3; z++) Sceny.Neaktivnii(Sceny.Obj("zvezda" + z, b));
 		}
 		ms.butStart = Sceny.Obj("start", null, typeof(Button)).GetComponent<Button>();
-		ms.zvez1 = Skrit(Sceny.Obj("zvez1"));
-		ms.zvez2 = Skrit(Sceny.Obj("zvez2"));
-		ms.zvez3 = Skrit(Sceny.Obj("zvez3"));
-		ms.proideno25 = Skrit(Sceny.Obj("proideno25"));
-		ms.rateOnFinish = Skrit(Sceny.Obj("rateOnFinish"));
+		ms.zvez1 = Sceny.Neaktivnii(Sceny.Obj("zvez1"));
+		ms.zvez2 = Sceny.Neaktivnii(Sceny.Obj("zvez2"));
+		ms.zvez3 = Sceny.Neaktivnii(Sceny.Obj("zvez3"));
+		ms.proideno25 = Sceny.Neaktivnii(Sceny.Obj("proideno25"));
+		ms.rateOnFinish = Sceny.Neaktivnii(Sceny.Obj("rateOnFinish"));
 		i.GetComponent<rotation>().doska = su.richagKonec;
 		i.GetComponent<bonusLVLosn>().urovni = new GameObject[0];
 	}
