@@ -120,6 +120,7 @@ namespace UnityEngine
 		static void Kasania()
 		{
 			List<BoxCollider> k = Korobki();
+			Vector3[] min = k.Select(b => b.Min).ToArray(), max = k.Select(b => b.Max).ToArray();
 			var seichas = new HashSet<(BoxCollider, BoxCollider)>();
 			for (int i = 0; i < k.Count; i++)
 			{
@@ -127,7 +128,7 @@ namespace UnityEngine
 				{
 					BoxCollider a = k[i], b = k[j];
 					if (a.Telo != null && a.Telo == b.Telo) continue;
-					if (!(a.Min.x < b.Max.x && b.Min.x < a.Max.x && a.Min.y < b.Max.y && b.Min.y < a.Max.y && a.Min.z < b.Max.z && b.Min.z < a.Max.z)) continue;
+					if (!(min[i].x < max[j].x && min[j].x < max[i].x && min[i].y < max[j].y && min[j].y < max[i].y && min[i].z < max[j].z && min[j].z < max[i].z)) continue;
 					var para = a.nomer < b.nomer ? (a, b) : (b, a);
 					seichas.Add(para);
 					bool trigger = a.isTrigger || b.isTrigger;
