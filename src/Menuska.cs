@@ -53,7 +53,7 @@ public class Menuska : MonoBehaviour {
     BtnParent.GetChild(0).GetChild(0).gameObject.SetActive(true);
     //==========Если есть сохранение=========
     if (PlayerPrefs.HasKey("LastOpend")) {
-      smenaUrovna.nomLevela = PlayerPrefs.GetInt("LastOpend");
+      smenaUrovna.nomLevela = PlayerPrefs.GetInt("LastOpend") - 1;
       nomerCurrentLevel = PlayerPrefs.GetInt("LastOpend");
       for (int i = 0; i < BtnParent.childCount; i++) {
         BtnParent.GetChild(i).GetChild(0).gameObject.SetActive(false);
@@ -227,8 +227,8 @@ public class Menuska : MonoBehaviour {
   /// disabled, and only an unlocked one is saved as last opened.
   /// </summary>
   public void btnViborUrovnya(int nomerurovnya) {
-    nomerCurrentLevel = nomerurovnya;
     if (!smenaUrovna.isChangePos()) {
+      nomerCurrentLevel = nomerurovnya;
       for (int i = 0; i < BtnParent.childCount; i++) {
         BtnParent.GetChild(i).GetChild(0).gameObject.SetActive(false);
       }

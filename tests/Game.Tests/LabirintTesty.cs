@@ -27,11 +27,12 @@ public class LabirintTesty
 	}
 
 	// "iScripts" with ControlStates, Menuska, SmenaUrovna, CamposScript, rotation over the lever's end and
-	// bonusLVLosn; 25 level buttons (the first unlocked) and 25 level prefabs.
-	static void Labirint()
+	// bonusLVLosn (SmenaUrovna before Menuska when smenaPervoi); 25 level buttons (the first unlocked) and 25 level prefabs.
+	static void Labirint(bool smenaPervoi)
 	{
 		GameObject cam = Sceny.Kamera(0, 0, -10);
-		GameObject i = Sceny.Obj("iScripts", null, typeof(CamposScript), typeof(ControlStates), typeof(Menuska), typeof(SmenaUrovna), typeof(rotation), typeof(bonusLVLosn));
+		System.Type m = typeof(Menuska), s = typeof(SmenaUrovna);
+		GameObject i = Sceny.Obj("iScripts", null, typeof(CamposScript), typeof(ControlStates), smenaPervoi ? s : m, smenaPervoi ? m : s, typeof(rotation), typeof(bonusLVLosn));
 		ControlStates cs = i.GetComponent<ControlStates>();
 		Menuska ms = i.GetComponent<Menuska>();
 		SmenaUrovna su = i.GetComponent<SmenaUrovna>();
@@ -82,9 +83,9 @@ public class LabirintTesty
 	static Menuska ms;
 	static SmenaUrovna su;
 
-	static void Zagruzit(int lastOpend = 0)
+	static void Zagruzit(int lastOpend = 0, bool smenaPervoi = false)
 	{
-		Pomosh.Zagruzit(30, "labirint", Labirint);
+		Pomosh.Zagruzit(30, "labirint", () => Labirint(smenaPervoi));
 		if (lastOpend > 0) PlayerPrefs.SetInt("LastOpend", lastOpend);
 		Pomosh.Kadri(1);
 		cs = Pomosh.Naiti<ControlStates>("iScripts");
@@ -238,6 +239,35 @@ public class LabirintTesty
 		ms.RateGame();
 		System.Console.SetOut(new System.IO.StreamWriter(System.Console.OpenStandardOutput()) { AutoFlush = true });
 		Assert.Equal("Application.OpenURL market://details?id=APP_ID_PLACEHOLDER", vivod.ToString().Trim());
+	}
+
+	[Fact]
+	public void KaretkaINomerUrovnya()
+	{
+		Zagruzit(3);
+		for (int k = 1; k <= 3; k++) PlayerPrefs.SetInt(k.ToString(), 2);
+		ms.LoadSaveLevels();
+		Pomosh.Kadri(40);
+		ms.btnViborUrovnya(4);
+		Pomosh.Kadri(1);
+		ms.btnViborUrovnya(2);
+		Assert.True(Rebenok(3, 0) && !Rebenok(1, 0));
+		Assert.Equal(4, PlayerPrefs.GetInt("LastOpend"));
+		Pomosh.Kadri(40);
+		cs.timeLevel = 1;
+		ms.OpenFinishMenu(true);
+		ms.SaveFinish();
+		Assert.Equal(3, PlayerPrefs.GetInt("4"));
+		Assert.Equal(2, PlayerPrefs.GetInt("2"));
+		ms.NextLevelAfterFinish();
+		Assert.Equal(5, PlayerPrefs.GetInt("LastOpend"));
+		Assert.True(Rebenok(4, 0));
+
+		Zagruzit(6, true);
+		Assert.True(Pomosh.Vidno("uroven6(Clone)"));
+		Pomosh.Kadri(40);
+		su.RestartUrovna();
+		Assert.True(Pomosh.Vidno("uroven6(Clone)") && !Pomosh.Vidno("uroven7(Clone)"));
 	}
 
 	[Fact]
