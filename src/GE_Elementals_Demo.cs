@@ -45,7 +45,7 @@ public class GE_Elementals_Demo : MonoBehaviour
 
 	void Start()
 	{
-		// Start opens category 0, so the Fire list needs at least one prefab.
+		// Start opens category 0, which shows no effect while the Fire list is empty.
 		if (m_PrefabListFire.Length > 0 ||
 			m_PrefabListWind.Length > 0 ||
 			m_PrefabListWater.Length > 0 ||
@@ -248,6 +248,18 @@ public class GE_Elementals_Demo : MonoBehaviour
 		else if (m_CurrentParticleIndex < 0)
 		{
 			m_CurrentParticleIndex = m_CurrentCategory.Length - 1;
+		}
+
+		// An empty list clears the effect and its label; the index stays 0 so the keys keep working.
+		if (m_CurrentCategory.Length == 0)
+		{
+			m_CurrentParticleIndex = 0;
+			m_Particle.text = string.Empty;
+			if (m_CurrentParticle != null)
+			{
+				DestroyObject(m_CurrentParticle);
+			}
+			return;
 		}
 
 		m_ParticleName = m_CurrentCategory[m_CurrentParticleIndex].name;

@@ -113,9 +113,9 @@ public class Menuska : MonoBehaviour {
   }
 
   public void NextLevelAfterFinish() {
-    // Only advances when the next button is unlocked and a finish just happened;
+    // Only advances when there is a next button, it is unlocked and a finish just happened;
     // GetChild(nomerCurrentLevel) is the next level because children are zero-based.
-    if (BtnParent.GetChild(nomerCurrentLevel).GetComponent<Button>().interactable && isNext) {
+    if (nomerCurrentLevel < BtnParent.childCount && BtnParent.GetChild(nomerCurrentLevel).GetComponent<Button>().interactable && isNext) {
       smenaUrovna.nomLevela++;
       nomerCurrentLevel++;
       for (int i = 0; i < BtnParent.childCount; i++) {
@@ -161,13 +161,15 @@ public class Menuska : MonoBehaviour {
 
   /// <summary>
   /// Key i holds the stars of level i, whose button is child i-1; a saved level also removes the
-  /// lock (child 1) of button i, unlocking the next level.
+  /// lock (child 1) of button i, unlocking the next level, if there is one.
   /// </summary>
   public void LoadSaveLevels() {
     for (int i = 0; i < BtnParent.childCount + 1; i++) {
       int j = i - 1;
       if (PlayerPrefs.HasKey(i.ToString())) {
-        BtnParent.GetChild(j + 1).GetChild(1).gameObject.SetActive(false);
+        if (i < BtnParent.childCount) {
+          BtnParent.GetChild(j + 1).GetChild(1).gameObject.SetActive(false);
+        }
         if (PlayerPrefs.GetInt(i.ToString()) == 1) {
           BtnParent.GetChild(j).GetChild(3).gameObject.SetActive(true);
         }

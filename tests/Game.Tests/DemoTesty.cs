@@ -57,7 +57,7 @@ public class DemoTesty
 				spiski[k] = new GameObject[3];
 				for (int e = 0; e < 3; e++) spiski[k][e] = Dvijok.Prefab(Sceny.Obj(kategorii[k].ToLower() + e));
 			}
-			demo.m_PrefabListFire = spiski[0];
+			demo.m_PrefabListFire = new GameObject[0];
 			demo.m_PrefabListWater = spiski[1];
 			demo.m_PrefabListWind = spiski[2];
 			demo.m_PrefabListEarth = spiski[3];
@@ -73,11 +73,13 @@ public class DemoTesty
 			Pomosh.Kadri(1);
 		};
 		Pomosh.Kadri(1);
-		Assert.Equal("FIRE (1/3) fire0", nadpis());
+		Assert.Equal("FIRE ", nadpis());
 		klavisha(KeyCode.DownArrow);
 		Assert.Equal("WATER (1/3) water0", nadpis());
-		Assert.False(Pomosh.Vidno("fire0(Clone)"));
 		klavisha(KeyCode.UpArrow);
+		Assert.Equal("FIRE ", nadpis());
+		Assert.False(Pomosh.Vidno("water0(Clone)"));
+		klavisha(KeyCode.LeftArrow);
 		klavisha(KeyCode.UpArrow);
 		Assert.Equal("DARKNESS (1/3) darkness0", nadpis());
 		klavisha(KeyCode.LeftArrow);

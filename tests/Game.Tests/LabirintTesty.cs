@@ -217,6 +217,16 @@ public class LabirintTesty
 			Assert.Equal(raz == 0, ms.proideno25.activeSelf);
 			ms.proideno25.SetActive(false);
 		}
+		PlayerPrefs.SetInt("24", 1);
+		PlayerPrefs.SetInt("25", 3);
+		ms.LoadSaveLevels();
+		Assert.True(Rebenok(24, 5) && !Rebenok(24, 1));
+		Pomosh.Kadri(40);
+		ms.btnViborUrovnya(25);
+		ms.OpenFinishMenu(true);
+		ms.NextLevelAfterFinish();
+		Assert.Equal(25, PlayerPrefs.GetInt("LastOpend"));
+		Assert.True(Rebenok(24, 0));
 		GameObject pauza = ms.menu3.transform.GetChild(1).gameObject;
 		ms.YouFail(false);
 		ms.MenuPausi();
