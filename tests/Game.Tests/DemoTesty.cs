@@ -52,7 +52,7 @@ public class DemoTesty
 			Sceny.Obj("Text Particle_Name", null, typeof(Text));
 			demo = Sceny.Obj("demo").AddComponent<GE_Elementals_Demo>();
 			GameObject[][] spiski = new GameObject[8][];
-			for (int k = 0; k < 8; k++)
+			for (int k = 1; k < 8; k++)
 			{
 				spiski[k] = new GameObject[3];
 				for (int e = 0; e < 3; e++) spiski[k][e] = Dvijok.Prefab(Sceny.Obj(kategorii[k].ToLower() + e));
