@@ -150,7 +150,7 @@ public class GoGoBob : MonoBehaviour
 
 
 
-		luch = transform.transform.GetChild(0);
+		luch = transform.GetChild(0);
 		controller = GetComponent<Rigidbody>();
 
 		//координаты
@@ -267,12 +267,12 @@ public class GoGoBob : MonoBehaviour
 				if (Input.GetMouseButtonDown (1)) {
 						animat.SetTrigger ("piu");
 						if (right) {
-								Transform zvezda= Instantiate (snarad_zvezda, zvezdaPos.position, Quaternion.Euler (new Vector3 (0, 0, 5)))as Transform;
+								Transform zvezda= Instantiate (snarad_zvezda, zvezdaPos.position, Quaternion.Euler (new Vector3 (0, 0, 5)));
             
 								Destroy (zvezda.gameObject, 2.0f);
 
 						} else {
-								Transform zvezda = Instantiate (snarad_zvezda, zvezdaPos.position, Quaternion.Euler (new Vector3 (0, 180, 5)))as Transform;
+								Transform zvezda = Instantiate (snarad_zvezda, zvezdaPos.position, Quaternion.Euler (new Vector3 (0, 180, 5)));
 								Destroy (zvezda.gameObject, 2.0f);
 
 						}
@@ -489,12 +489,12 @@ if (dvaprijka < 2) {
 				if (right) {
 						// The star is spawned with a 5° z tilt and turned 180° about y when thrown
 						// left. It is removed after 2 s whether it hit something or not.
-						Transform zvezda= Instantiate (snarad_zvezda, zvezdaPos.position, Quaternion.Euler (new Vector3 (0, 0, 5)))as Transform;
+						Transform zvezda= Instantiate (snarad_zvezda, zvezdaPos.position, Quaternion.Euler (new Vector3 (0, 0, 5)));
             
 						Destroy (zvezda.gameObject, 2.0f);
 
 				} else {
-						Transform zvezda = Instantiate (snarad_zvezda, zvezdaPos.position, Quaternion.Euler (new Vector3 (0, 180, 5)))as Transform;
+						Transform zvezda = Instantiate (snarad_zvezda, zvezdaPos.position, Quaternion.Euler (new Vector3 (0, 180, 5)));
 						Destroy (zvezda.gameObject, 2.0f);
 
 				}

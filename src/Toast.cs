@@ -14,6 +14,6 @@ public class Toast
 	public static void showText(string message, int duration){
 		// Message and duration go to the Java constructor, and the reference is not kept. This
 		// works only on Android.
-		AndroidJavaObject jo = new AndroidJavaObject("admob.admob",new object[] {message, duration});		
+		new AndroidJavaObject("admob.admob",new object[] {message, duration});		
 	}
 }

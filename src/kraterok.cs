@@ -22,7 +22,7 @@ public class kraterok : MonoBehaviour {
             if (timeToPiu < 0)
             {
                 timeToPiu = chastota;
-                Transform newPrefab = (Transform)Instantiate(pula, transform.position, Quaternion.identity);
+                Transform newPrefab = Instantiate(pula, transform.position, Quaternion.identity);
                 if (vverh == true)
                 {
                     newPrefab.GetComponent<Rigidbody>().AddForce(transform.up * forceShot);

@@ -11,7 +11,7 @@ public class save_optimisations : MonoBehaviour {
 	void Start () {
         // Spawns bob at the checkpoint's x and at the height of its second child, on the plane z =
         // 1.2.
-        Transform newPrefab = (Transform)Instantiate(bob, new Vector3(checkpointi[nomerPoint].position.x, checkpointi[nomerPoint].GetChild(1).position.y, 1.2f), Quaternion.Euler(0, 90, 0));
+        Instantiate(bob, new Vector3(checkpointi[nomerPoint].position.x, checkpointi[nomerPoint].GetChild(1).position.y, 1.2f), Quaternion.Euler(0, 90, 0));
         if (nomerPoint != 0)
         {
             // The checkpoint behind becomes a solid collider.
