@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Boss_Osminog : MonoBehaviour
 {
-    private Transform bobobob;
+    private Transform bob;
     public Transform golova;
     private Vector3 looktransform;
     /// <summary>
@@ -35,7 +35,7 @@ public class Boss_Osminog : MonoBehaviour
         aud = GameObject.Find("Main Camera").transform.GetComponent<AudioSource>();
         aud.PlayOneShot(monster, 0.4f);
 
-        bobobob = GameObject.Find("AngryBob(Clone)").transform;
+        bob = GameObject.Find("AngryBob(Clone)").transform;
         osminog = transform.GetChild(0);
         // Body and both tentacles start 15 units lower so they can rise into place.
         transform.localPosition -= new Vector3(0, 15, 0);
@@ -53,7 +53,7 @@ public class Boss_Osminog : MonoBehaviour
             stenaVnizTime -= Time.deltaTime;
         }
 
-        looktransform = bobobob.position - new Vector3(0, 4.5f, 0);
+        looktransform = bob.position - new Vector3(0, 4.5f, 0);
         golova.LookAt(looktransform);
 
         // Keeps counting below zero; MinusJizn only needs it negative to accept a hit.
@@ -104,7 +104,7 @@ public class Boss_Osminog : MonoBehaviour
     {
         if (ojidanie4sec < 0)
         {
-            shupaltsePr.position = Vector3.MoveTowards(shupaltsePr.position, new Vector3(bobobob.position.x, shupaltsePr.position.y, shupaltsePr.position.z), 2 * Time.deltaTime);
+            shupaltsePr.position = Vector3.MoveTowards(shupaltsePr.position, new Vector3(bob.position.x, shupaltsePr.position.y, shupaltsePr.position.z), 2 * Time.deltaTime);
         }
         else
         {
@@ -113,7 +113,7 @@ public class Boss_Osminog : MonoBehaviour
 
         // Only x is compared, so the strike fires when the tentacle is within 0.2 horizontally of
         // the player.
-        if(Vector3.Distance(new Vector3(shupaltsePr.position.x, 0, 0), new Vector3(bobobob.position.x, 0, 0)) < 0.2f && ojidanie4sec < 0)
+        if(Vector3.Distance(new Vector3(shupaltsePr.position.x, 0, 0), new Vector3(bob.position.x, 0, 0)) < 0.2f && ojidanie4sec < 0)
         {
             // The int overload excludes the max, so the pause is 4 or 5 seconds.
             ojidanie4sec = Random.Range(4, 6);
@@ -127,7 +127,7 @@ public class Boss_Osminog : MonoBehaviour
         // strike it stays above 3 and tracking stops.
         if (ojidanie4sec < 3f)
         {
-            shupaltsePr.position = Vector3.MoveTowards(shupaltsePr.position, new Vector3(bobobob.position.x + 1, shupaltsePr.position.y, shupaltsePr.position.z), 2 * Time.deltaTime);
+            shupaltsePr.position = Vector3.MoveTowards(shupaltsePr.position, new Vector3(bob.position.x + 1, shupaltsePr.position.y, shupaltsePr.position.z), 2 * Time.deltaTime);
             shupaltseLv.position = Vector3.MoveTowards(shupaltseLv.position, new Vector3(shupaltsePr.position.x - 2, shupaltseLv.position.y, shupaltseLv.position.z), 4 * Time.deltaTime);
         }
         else
@@ -137,7 +137,7 @@ public class Boss_Osminog : MonoBehaviour
         ojidanie4sec -= Time.deltaTime;
 
         // The right tentacle aims 1 unit to the player's right, so its x minus 1 is compared.
-        if (Vector3.Distance(new Vector3(shupaltsePr.position.x - 1, 0, 0), new Vector3(bobobob.position.x, 0, 0)) < 0.2f)
+        if (Vector3.Distance(new Vector3(shupaltsePr.position.x - 1, 0, 0), new Vector3(bob.position.x, 0, 0)) < 0.2f)
         {
             if (Vector3.Distance(new Vector3(shupaltsePr.position.x, 0, 0), new Vector3(shupaltseLv.position.x, 0, 0)) < 2.2f && ojidanie4sec < 0)
             {
@@ -171,7 +171,7 @@ public class Boss_Osminog : MonoBehaviour
         {
             if (ojidanie4sec < 0)
             {
-                shupaltsePr.position = Vector3.MoveTowards(shupaltsePr.position, new Vector3(bobobob.position.x, shupaltsePr.position.y, shupaltsePr.position.z), 2 * Time.deltaTime);
+                shupaltsePr.position = Vector3.MoveTowards(shupaltsePr.position, new Vector3(bob.position.x, shupaltsePr.position.y, shupaltsePr.position.z), 2 * Time.deltaTime);
                 shupaltseLv.position = Vector3.MoveTowards(shupaltseLv.position, new Vector3(shupaltsePr.position.x - 2.5f, shupaltseLv.position.y, shupaltseLv.position.z), 4 * Time.deltaTime);
             }
             else
@@ -181,7 +181,7 @@ public class Boss_Osminog : MonoBehaviour
 
             // After the lead tentacle strikes, the other one strikes 1 second later, then they
             // swap roles.
-            if (Vector3.Distance(new Vector3(shupaltsePr.position.x, 0, 0), new Vector3(bobobob.position.x, 0, 0)) < 0.2f && ojidanie4sec < 0)
+            if (Vector3.Distance(new Vector3(shupaltsePr.position.x, 0, 0), new Vector3(bob.position.x, 0, 0)) < 0.2f && ojidanie4sec < 0)
             {
                 ojidanie1sec = 1;
                 ojidanie4sec = 10;
@@ -209,14 +209,14 @@ public class Boss_Osminog : MonoBehaviour
             if (ojidanie4sec < 0)
             {
                 shupaltsePr.position = Vector3.MoveTowards(shupaltsePr.position, new Vector3(shupaltseLv.position.x + 2.5f, shupaltsePr.position.y, shupaltsePr.position.z), 4 * Time.deltaTime);
-                shupaltseLv.position = Vector3.MoveTowards(shupaltseLv.position, new Vector3(bobobob.position.x, shupaltseLv.position.y, shupaltseLv.position.z), 2 * Time.deltaTime);
+                shupaltseLv.position = Vector3.MoveTowards(shupaltseLv.position, new Vector3(bob.position.x, shupaltseLv.position.y, shupaltseLv.position.z), 2 * Time.deltaTime);
             }
             else
             {
                 ojidanie4sec -= Time.deltaTime;
             }
 
-            if (Vector3.Distance(new Vector3(shupaltseLv.position.x, 0, 0), new Vector3(bobobob.position.x, 0, 0)) < 0.2f && ojidanie4sec < 0)
+            if (Vector3.Distance(new Vector3(shupaltseLv.position.x, 0, 0), new Vector3(bob.position.x, 0, 0)) < 0.2f && ojidanie4sec < 0)
             {
                 ojidanie1sec = 1;
                 ojidanie4sec = 10;

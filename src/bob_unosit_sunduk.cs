@@ -7,7 +7,7 @@ using UnityEngine;
 public class bob_unosit_sunduk : MonoBehaviour
 {
     #region Variables
-    private Transform bobobob;
+    private Transform bob;
     public Transform sunduk;
 
     public GameObject pan1;
@@ -23,8 +23,8 @@ public class bob_unosit_sunduk : MonoBehaviour
         pan1.SetActive(false);
         pan2.SetActive(false);
         // Depends on the spawned player object keeping its "(Clone)" name.
-        bobobob = GameObject.Find("AngryBob(Clone)").transform;
-        bobobob.GetComponent<Animator>().SetBool("nesetYascik", true);
+        bob = GameObject.Find("AngryBob(Clone)").transform;
+        bob.GetComponent<Animator>().SetBool("nesetYascik", true);
     }
 
     private void Update()
@@ -36,13 +36,13 @@ public class bob_unosit_sunduk : MonoBehaviour
             // after that.
             if (!zakreplenie)
             {
-                sunduk.parent = bobobob.GetChild(3).GetChild(0).GetChild(0).GetChild(0);
+                sunduk.parent = bob.GetChild(3).GetChild(0).GetChild(0).GetChild(0);
                 // Disabling GoGoBob keeps player input from fighting the scripted walk.
-                bobobob.GetComponent<GoGoBob>().enabled = false;
+                bob.GetComponent<GoGoBob>().enabled = false;
                 zakreplenie = true;
             }
-            bobobob.GetComponent<Animator>().SetFloat("beg", 1);
-            bobobob.Translate(0f, 0f, 3f * Time.deltaTime);
+            bob.GetComponent<Animator>().SetFloat("beg", 1);
+            bob.Translate(0f, 0f, 3f * Time.deltaTime);
         }
     }
     #endregion

@@ -46,17 +46,17 @@ public class chainGo : MonoBehaviour
 
             if (vniz)
             {
-                Transform gg = Instantiate(plastina, new Vector3(transform.position.x, transform.position.y + 7.5f, transform.position.z), Quaternion.identity);
+                Transform novayaPlastina = Instantiate(plastina, new Vector3(transform.position.x, transform.position.y + 7.5f, transform.position.z), Quaternion.identity);
                 // Each platform lives 10 seconds, so about two exist at once.
-                Destroy(gg.gameObject, 10f);
+                Destroy(novayaPlastina.gameObject, 10f);
                 // Negative speed is assigned for the downward chain, positive for the upward.
-                gg.GetComponent<plastina_verh_vniz>().speed = -2;
+                novayaPlastina.GetComponent<plastina_verh_vniz>().speed = -2;
             }
             else
             {
-                Transform gg = Instantiate(plastina, new Vector3(transform.position.x, transform.position.y - 7.5f, transform.position.z), Quaternion.identity);
-                Destroy(gg.gameObject, 10f);
-                gg.GetComponent<plastina_verh_vniz>().speed = 2;
+                Transform novayaPlastina = Instantiate(plastina, new Vector3(transform.position.x, transform.position.y - 7.5f, transform.position.z), Quaternion.identity);
+                Destroy(novayaPlastina.gameObject, 10f);
+                novayaPlastina.GetComponent<plastina_verh_vniz>().speed = 2;
             }
         }
         chain_go += chainSpeed * Time.deltaTime;

@@ -25,8 +25,8 @@ public class koleso7_lvl : MonoBehaviour {
             posSpawn = true;
             if (save_optimisations.nomerPoint != 0)
             {
-                float heighting = GameObject.Find("Struktura").transform.GetComponent<save_optimisations>().checkpointi[save_optimisations.nomerPoint].position.x;
-                transform.position = new Vector3(heighting, transform.position.y, transform.position.z);
+                float pos = GameObject.Find("Struktura").transform.GetComponent<save_optimisations>().checkpointi[save_optimisations.nomerPoint].position.x;
+                transform.position = new Vector3(pos, transform.position.y, transform.position.z);
                 Destroy(transform.GetChild(0).GetChild(0).gameObject);
             }
         }
