@@ -4,14 +4,14 @@ using UnityEngine.SceneManagement;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// Hero controller. Input is read from the mouse and keyboard in the editor and from touches on a
+/// Hero rigid. Input is read from the mouse and keyboard in the editor and from touches on a
 /// device. The fields ostalosHP, coins, zvezdochki and vzorvalsaLi are static, so they keep their
 /// values when the scene is reloaded after a lost life.
 /// </summary>
 public class GoGoBob : MonoBehaviour
 {
 
-	Rigidbody controller;
+	Rigidbody rigid;
 	Vector3 moveDirection = Vector3.right;
 	Transform iCamera;
 	Animator animat;
@@ -151,7 +151,7 @@ public class GoGoBob : MonoBehaviour
 
 
 		luch = transform.GetChild(0);
-		controller = GetComponent<Rigidbody>();
+		rigid = GetComponent<Rigidbody>();
 
 		//координаты
 		iCamera = GameObject.Find ("Main Camera").transform;
@@ -237,7 +237,7 @@ public class GoGoBob : MonoBehaviour
 			
 			// Position is set directly at 4 units/s at full axis, so physics velocity plays no
 			// part in walking.
-			controller.position = new Vector3 (controller.position.x + Input.GetAxis ("Horizontal") * Time.deltaTime * 4, controller.position.y, controller.position.z);
+			rigid.position = new Vector3 (rigid.position.x + Input.GetAxis ("Horizontal") * Time.deltaTime * 4, rigid.position.y, rigid.position.z);
 		}
 				
 				
@@ -246,20 +246,20 @@ public class GoGoBob : MonoBehaviour
                 // A jump while falling cancels all velocity, so a double jump late in a fall rises
                 // as high as the first jump. While rising, upward speed is halved before the 9.5
                 // impulse is added. In both cases x velocity becomes 0.
-                if(controller.velocity.y < 0)
+                if(rigid.velocity.y < 0)
                 {
 
-                    controller.velocity = new Vector3(0, 0, 0);
+                    rigid.velocity = new Vector3(0, 0, 0);
                 }else
                 {
-                    controller.velocity = new Vector3(0, controller.velocity.y/2, 0);
+                    rigid.velocity = new Vector3(0, rigid.velocity.y/2, 0);
                 }
                 
                 
 						animat.SetTrigger ("vzmah");
                 effectPrijka.Play();
                 audioSo.PlayOneShot (jumpe);
-						controller.AddForce (Vector3.up * 9.5f, ForceMode.Impulse);
+						rigid.AddForce (Vector3.up * 9.5f, ForceMode.Impulse);
 						
 						dvaprijka++;
 				}
@@ -409,7 +409,7 @@ void Upravlenie_Android()
         else
         {
 
-            controller.position = new Vector3(controller.position.x + axisHodbi * Time.deltaTime * 4, controller.position.y, controller.position.z);
+            rigid.position = new Vector3(rigid.position.x + axisHodbi * Time.deltaTime * 4, rigid.position.y, rigid.position.z);
         }
 
 
@@ -453,18 +453,18 @@ if (dvaprijka < 2) {
 
 		dvaprijka++;
 
-                if(controller.velocity.y < 0)
+                if(rigid.velocity.y < 0)
                 {
 
-                    controller.velocity = new Vector3(0, 0, 0);
+                    rigid.velocity = new Vector3(0, 0, 0);
                 }else
                 {
-                    controller.velocity = new Vector3(0, controller.velocity.y/2, 0);
+                    rigid.velocity = new Vector3(0, rigid.velocity.y/2, 0);
                 }
                     animat.SetTrigger ("vzmah");
 			audioSo.PlayOneShot (jumpe);
 	
-						controller.AddForce (Vector3.up * 9.5f, ForceMode.Impulse);
+						rigid.AddForce (Vector3.up * 9.5f, ForceMode.Impulse);
 		      effectPrijka.Play ();
 
 		}
@@ -639,12 +639,12 @@ if (dvaprijka < 2) {
 						
 						if (hit.transform.tag == "kamen") {
 								hit.transform.GetComponent<kamenuka> ().enabled = true;
-                controller.velocity = new Vector3 (controller.velocity.x, 0, 0);
+                rigid.velocity = new Vector3 (rigid.velocity.x, 0, 0);
 								SmertRibiNaKamne ();
 				audioSo.PlayOneShot(kamenHit);
 						} else if (hit.transform.tag == "korobka") {
 								hit.transform.GetComponent<korobka> ().enabled = true;
-                controller.velocity = new Vector3 (controller.velocity.x, 0, 0);
+                rigid.velocity = new Vector3 (rigid.velocity.x, 0, 0);
 								SmertRibiNaKamne ();
 				audioSo.PlayOneShot(boxHit);
 						}
@@ -747,7 +747,7 @@ if (dvaprijka < 2) {
 
 
 
-						controller.AddForce (Vector3.up * 9.5f, ForceMode.Impulse);
+						rigid.AddForce (Vector3.up * 9.5f, ForceMode.Impulse);
 						
 				audioSo.PlayOneShot (naVragaHit);
 						
@@ -774,7 +774,7 @@ if (dvaprijka < 2) {
 						other.transform.parent.parent.GetComponent<Rigidbody> ().AddTorque (30, 0, 0, ForceMode.Impulse);
 						other.transform.parent.parent.GetComponent<riba1> ().Smert ();
 
-						controller.AddForce (Vector3.up * 9.5f, ForceMode.Impulse);
+						rigid.AddForce (Vector3.up * 9.5f, ForceMode.Impulse);
 
 				audioSo.PlayOneShot (naVragaHit);
 
@@ -814,7 +814,7 @@ if (dvaprijka < 2) {
 				} else if (other.tag == "medusa") {
 						//smert medusi
 						other.transform.parent.parent.parent.parent.GetComponent<medusa> ().Smert ();
-						controller.AddForce (Vector3.up * 9.5f, ForceMode.Impulse);
+						rigid.AddForce (Vector3.up * 9.5f, ForceMode.Impulse);
 
 				audioSo.PlayOneShot (naVragaHit);
 
@@ -851,7 +851,7 @@ if (dvaprijka < 2) {
 						// The boss component sits eight parents above the hit collider, so this
 						// depends on the prefab keeping its depth.
 						other.transform.parent.parent.parent.parent.parent.parent.parent.parent.GetComponent<Boss_Osminog> ().MinusJizn ();
-						controller.AddForce (Vector3.up * 9.5f, ForceMode.Impulse);
+						rigid.AddForce (Vector3.up * 9.5f, ForceMode.Impulse);
 
 				audioSo.PlayOneShot (naVragaHit);
 		} else if (other.tag == "ribaSTrubi") {
@@ -873,7 +873,7 @@ if (dvaprijka < 2) {
 			Destroy(other.transform.parent.parent.parent.gameObject, 4);
 
 
-			controller.AddForce(Vector3.up * 9.5f, ForceMode.Impulse);
+			rigid.AddForce(Vector3.up * 9.5f, ForceMode.Impulse);
 
 			audioSo.PlayOneShot(naVragaHit);
 
@@ -888,7 +888,7 @@ if (dvaprijka < 2) {
 		} else if (other.tag == "boss_zvezda") {
 
 			other.transform.parent.parent.parent.GetComponent<boss_zvezda>().MinusJizn();
-			controller.AddForce (Vector3.up * 9.5f, ForceMode.Impulse);
+			rigid.AddForce (Vector3.up * 9.5f, ForceMode.Impulse);
 			
 			audioSo.PlayOneShot (naVragaHit);
 		}

@@ -25,7 +25,7 @@ public class SmenaUrovna : MonoBehaviour {
   private Transform perevozka;
   private Transform oldlvl;
   private Transform oldperevozka;
-  private bool edit = false;
+  private bool changePos = false;
   private bool nachinaemBool;
   private int finali;
 
@@ -127,13 +127,13 @@ public class SmenaUrovna : MonoBehaviour {
   }
 
   /// <summary>
-  /// The conveyor slides at 60 units per second toward parentposx*40; edit stays true until it
-  /// arrives, blocking level selection.
+  /// The conveyor slides at 60 units per second toward parentposx*40; changePos stays true until
+  /// it arrives, blocking level selection.
   /// </summary>
   private void ParentChangePos() {
     if (levelParent.position != new Vector3(parentposx * 40, 0, 0)) {
       levelParent.position = Vector3.MoveTowards(levelParent.position, new Vector3(parentposx * 40, 0, 0), 60 * Time.deltaTime);
-      edit = true;
+      changePos = true;
       ChainPull();
     }
     else {
@@ -146,12 +146,12 @@ public class SmenaUrovna : MonoBehaviour {
         lvl.parent = richagKonec;
         nachinaemBool = false;
       }
-      edit = false;
+      changePos = false;
     }
   }
 
   public bool isChangePos() {
-    return edit;
+    return changePos;
   }
 
   private void ChainPull() {
