@@ -15,7 +15,7 @@ public class Zvuk_On_Off : MonoBehaviour
     private bool boolZvuka = true;
     #endregion
 
-    #region Awake & Start
+    #region Start
     void Start()
     {
         cam = GameObject.Find("Main Camera").transform;

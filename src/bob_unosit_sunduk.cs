@@ -17,7 +17,7 @@ public class bob_unosit_sunduk : MonoBehaviour
     private bool zakreplenie;
     #endregion
 
-    #region Awake & Update
+    #region Start & Update
     private void Start()
     {
         pan1.SetActive(false);

@@ -43,7 +43,7 @@ public class boss_zvezda : MonoBehaviour
     public Transform stolb_otkr;
     #endregion
 
-    #region Awake & Start
+    #region Start
 
     void Start()
     {
@@ -62,7 +62,7 @@ public class boss_zvezda : MonoBehaviour
     }
     #endregion
 
-    #region UpdateBonus
+    #region Update
     void Update()
     {
         // In stage two each turn gives one second of double movement and animation speed.

@@ -13,7 +13,7 @@ public class boss_zvezda_decor : MonoBehaviour
     public Transform zvezda_Natural;
     #endregion
 
-    #region Awake & Start
+    #region Start
     void Start()
     {
         anima = transform.GetChild(0).GetComponent<Animator>();
@@ -22,7 +22,7 @@ public class boss_zvezda_decor : MonoBehaviour
     }
     #endregion
 
-    #region UpdateBonus
+    #region Update
     void Update()
     {
         // Destroyed shortly after falling below y -9.

@@ -21,7 +21,7 @@ public class chainGo : MonoBehaviour
     public bool vniz = true;
     #endregion
 
-    #region Awake & Start
+    #region Start
     void Start()
     {
         if (vniz)

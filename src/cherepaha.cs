@@ -18,7 +18,7 @@ public class cherepaha : MonoBehaviour
     public LayerMask maskaa;
     #endregion
 
-    #region Awake & Start
+    #region Start
     void Start()
     {
         ojidanie = 1.34f;
@@ -33,7 +33,7 @@ public class cherepaha : MonoBehaviour
     }
     #endregion
 
-    #region UpdateBonus
+    #region Update
     void Update()
     {
         // Destroyed after falling below y -9.

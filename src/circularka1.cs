@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class circularka1 : MonoBehaviour
 {
-    #region UpdateBonus
+    #region Update
 
     void Update()
     {

@@ -15,7 +15,7 @@ public class circularka2 : MonoBehaviour
     private float ojidanie = 0.5f;
     #endregion
 
-    #region Awake & Start
+    #region Start
     private void Start()
     {
         plastina = transform.GetChild(0);

@@ -16,7 +16,7 @@ public class fps : MonoBehaviour
     private float vesfps;
     #endregion
 
-    #region Awake & Start
+    #region Start
     void Start()
     {
 

@@ -18,7 +18,7 @@ public class geizer1 : MonoBehaviour
 
     #endregion
 
-    #region Awake & Start
+    #region Start
     private void Start()
     {
         struya = transform.GetChild(0);

@@ -14,7 +14,7 @@ public class geizer2 : MonoBehaviour
 
     #endregion
 
-    #region Awake & Start
+    #region Start
     private void Start()
     {
         struya = transform.GetChild(0);
