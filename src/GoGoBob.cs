@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// Hero rigid. Input is read from the mouse and keyboard in the editor and from touches on a
+/// Hero controller. Input is read from the mouse and keyboard in the editor and from touches on a
 /// device. The fields ostalosHP, coins, zvezdochki and vzorvalsaLi are static, so they keep their
 /// values when the scene is reloaded after a lost life.
 /// </summary>
